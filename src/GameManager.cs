@@ -377,6 +377,7 @@ public class GameManager : MonoBehaviour {
         if (getBoolCheck("Item_Lever_00"))
         {
             Get_Lever_00.SetActive(false);
+            Get_Lever_00Obj.SetActive(false);
         }
         //0ABルームレバー
         if (getBoolCheck("Set_Item_Lever_00")){
@@ -465,6 +466,21 @@ public class GameManager : MonoBehaviour {
         {
             Get_YellowMarble_00.SetActive(false);
         }
+        //ソフトウェア
+        if (getBoolCheck("Item_Software_00"))
+        {
+            Get_Software_00.SetActive(false);
+        }
+        //赤いローラー
+        if (getBoolCheck("Item_RedMarble_00"))
+        {
+            Get_RedMarble_00.SetActive(false);
+        }
+        //最後の鍵
+        if (getBoolCheck("Item_LastKey_00"))
+        {
+            Get_LastKey_00.SetActive(false);
+        }
 
 
         //01　Game00_02　の"バッテリーインストール"判定
@@ -513,6 +529,7 @@ public class GameManager : MonoBehaviour {
         }
         //R05_SetMaple 03-12で使われる　”SetMaplePanel”
         if(getBoolCheck("Set_MarblePanel")){
+            Set_MarblePanel.SetActive(true);
             for (int i = 0; i < Image_BinderAlpha.Length; i++){
                 Image_BinderAlpha[i].SetActive(true);
             }
@@ -1364,8 +1381,8 @@ public class GameManager : MonoBehaviour {
             case 10:
                 Invoke("goFireWorks", 1.8f);
                 break;
-            // Fireworks result: it replaces the level-1 panel and hides the first fireworks movie
-            // frame. The second frame stays as it is.
+            // Fireworks result: it replaces the level-1 panel and hides both fireworks movie frames
+            // and their black panel.
             case 11:
                 //フェードインオブジェクトの機能をここでなくす
                 fadeInObj01.GetComponent<CanvasGroup>().interactable = false;
@@ -1376,6 +1393,8 @@ public class GameManager : MonoBehaviour {
                 visibleBtn();
 
                 Movie_Fireworks00.SetActive(false);
+                Movie_Fireworks01.SetActive(false);
+                BlackPanel_Fireworks.SetActive(false);
                 break;
             case 12:
                 Invoke("GetRedKey",2f);
@@ -1766,6 +1785,7 @@ public class GameManager : MonoBehaviour {
         if (btnRLCount > btnRLPatarn.Length - 1)
         {
             btnRLCount = 0;
+            isRLPatarn = true;
 
         }
         return false;
