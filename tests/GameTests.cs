@@ -51,6 +51,12 @@ public class GameTests
         return obj.activeSelf && obj.GetComponent<CanvasGroup>().alpha > 0;
     }
 
+    // The room or floor panels in view.
+    private static string floor
+    {
+        get { return string.Join(",", Host.objects.Where(obj => obj.name.StartsWith("FloorPanel") && seen(obj.name)).Select(obj => obj.name)); }
+    }
+
     private static List<string> items { get { return Host.itemManager.itemList; } }
     private static int hint { get { return Host.game.hintManager.hintCt; } }
     private static List<AdfurikunUtility.Banner> banners { get { return AdfurikunUtility.instance.banners; } }
@@ -116,21 +122,18 @@ public class GameTests
     {
         Host.load(prefs);
         play("turnR");
-        Assert.True(seen("FloorPanel01"));
-        Assert.False(seen("FloorPanel00"));
+        Assert.Equal("FloorPanel01", floor);
         play("turnL");
-        Assert.True(seen("FloorPanel00"));
+        Assert.Equal("FloorPanel00", floor);
         Assert.Equal(0, Host.find("FloorPanel00").transform.localPosition.x);
         play("turnL");
-        Assert.True(seen("FloorPanel03"));
+        Assert.Equal("FloorPanel03", floor);
         play("turnR");
-        Assert.True(seen("FloorPanel00"));
-        Assert.False(seen("FloorPanel03"));
+        Assert.Equal("FloorPanel00", floor);
         Host.game.turnR();
         Host.game.turnR();
         Host.play();
-        Assert.True(seen("FloorPanel01"));
-        Assert.False(seen("FloorPanel02"));
+        Assert.Equal("FloorPanel01", floor);
     }
 
     [Fact]
@@ -225,17 +228,20 @@ public class GameTests
         Assert.Equal(1, PlayerPrefs.GetInt("Item_BlueMarble_00"));
     }
 
-    [Fact]
-    public void onlyTheRightItemWorksOnASpot()
+    // Each spot, tapped with no item and with another one, then with its own (more in the puzzles and movies).
+    [Theory]
+    [InlineData("", "Item_Bar_00", "pushZoom00Btn 3", "R00_Go_Well01", "floor00Zoom01[3]")]
+    [InlineData("", "Item_Scissors_00", "turnR,turnR,R02_Go_Locker00", "R02_Check_Locker00_01", "floor02Zoom01[0]")]
+    [InlineData("Item_Duck_00 R00_FireWorks00_01", "Item_Bucket_02", "R00_Go_FireWorks00", "R00_Check_Bucket02", "floor00Zoom02[0]")]
+    public void onlyTheRightItemWorksOnASpot(string progress, string item, string way, string spot, string changes)
     {
-        resume("", "Item_Bar_00,Item_Lever_00");
-        play("pushZoom00Btn 3,R00_Go_Well01,select Item_Lever_00,R00_Go_Well01");
+        resume(progress, item + ",Item_Carrot_00");
+        play(way + "," + spot + ",select Item_Carrot_00," + spot);
         Assert.Equal(2, items.Count);
-        Assert.False(seen("floor00Zoom01[3]"));
-        play("select Item_Bar_00,R00_Go_Well01");
-        Assert.Equal(new[] { "Item_Lever_00" }, items);
-        Assert.True(seen("floor00Zoom01[3]"));
-        Assert.Equal(1, PlayerPrefs.GetInt("GA_GoWell01"));
+        Assert.False(seen(changes));
+        play("select " + item + "," + spot);
+        Assert.Equal(new[] { "Item_Carrot_00" }, items);
+        Assert.True(seen(changes));
     }
 
     [Fact]
@@ -254,27 +260,30 @@ public class GameTests
         Assert.Equal(new[] { "Item_Battery_00", "Item_Bucket_01" }, items);
     }
 
-    // Each puzzle: the way to it, a wrong input that does not open it, then the right one that does.
+    // Each puzzle: the way to it (using the item it needs), a wrong input that does not open it, then the right one.
     [Theory]
     [InlineData("", "", "turnR,turnR,pushZoom00Btn 0,R02_Go_TVLeft00", "R02_Btn_Triangle 1",
         "R02_Btn_Triangle 1,R02_Btn_Triangle 0,R02_Btn_Triangle 3,R02_Btn_Triangle 4", "GA_KeyHolder", "floor02Zoom02[1]")]
     [InlineData("", "Item_KeyHolder_00", "select Item_KeyHolder_00,select Item_KeyHolder_00", "Btn_KeyHolder 0*5",
         "Btn_KeyHolder 0*3,Btn_KeyHolder 1*5", "checkKeyHolder", "itemPanel")]
-    [InlineData("Set_Item_Lever_00", "", "turnL,R03_Go_Pipe00", "R03_Btn_LeverRL 0*5",
+    [InlineData("", "Item_Lever_00", "turnL,R03_Go_Pipe00,select Item_Lever_00,R03_Set_Lever_00", "R03_Btn_LeverRL 0*5",
         "R03_Btn_LeverRL 1,R03_Btn_LeverRL 0,R03_Btn_LeverRL 1,R03_Btn_LeverRL 0*2", "GA_R03_Pipe00_01", "floor03Zoom01[1]")]
-    [InlineData("Set_Battery_00", "", "turnR,R01_Game", "R01_BtnGameButton 0*7",
+    [InlineData("", "Item_Battery_00", "turnR,R01_Game,R01_Game00_01,R01_Game00_02,select Item_Battery_00,R01_Set_Battery",
+        "R01_BtnGameButton 0*7",
         "R01_BtnGameButton 0,R01_BtnGameButton 1,R01_BtnGameButton 3,R01_BtnGameButton 0,R01_BtnGameButton 5,R01_BtnGameButton 4,R01_BtnGameButton 2",
         "R01_Game00_04", "floor01Zoom04[0]")]
-    [InlineData("Set_Battery_00 R01_Game00_04 Set_Item_Software_00", "", "turnR,R01_Game", "R01_BtnGameButton2 0*7",
+    [InlineData("Set_Battery_00 R01_Game00_04", "Item_Software_00", "turnR,R01_Game,select Item_Software_00,R01_Check_Software",
+        "R01_BtnGameButton2 0*7",
         "R01_BtnGameButton2 5,R01_BtnGameButton2 4,R01_BtnGameButton2 1,R01_BtnGameButton2 0,R01_BtnGameButton2 3,R01_BtnGameButton2 2,R01_BtnGameButton2 5",
         "R02_TVBottom00_01", "GameText2")]
-    [InlineData("R01_Sofa00_01", "", "turnR,R01_Go_Sofa00,R01_Go_Sofa00_00", "R01_Btn_Sofa 0",
+    [InlineData("", "Item_Brush_00", "turnR,R01_Go_Sofa00,R01_Go_Sofa00_00,select Item_Brush_00,R01_Check_Sofa00_01", "R01_Btn_Sofa 0",
         "R01_Btn_Sofa 1*2,R01_Btn_Sofa 3*3", "R01_Sofa00_02", "floor01Zoom03[1]")]
     [InlineData("R01_Ladder00_01", "", climb + ",turnR,R05_Go_Drum00", "R05_Btn_Drum 0",
         "R05_Btn_Drum 0*4,R05_Btn_Drum 1*4,R05_Btn_Drum 2*3,R05_Btn_Drum 3*5", "R05_Drum00_01", "floor05Zoom01[2]")]
-    [InlineData("R01_Ladder00_01 Set_DuckImage", "", climb + ",turnR,R05_Go_Duck00", "R05_PushDuck 2",
+    [InlineData("R01_Ladder00_01", "Item_Duck_00", climb + ",turnR,R05_Go_Duck00,select Item_Duck_00,R05_Set_Item_Duck_00", "R05_PushDuck 2",
         "R05_PushDuck 2*3,R05_PushDuck 0,R05_PushDuck 1*3,R05_PushDuck 3*2", "R05_Duck00_01", "floor05Zoom01[3]")]
-    [InlineData("R01_Ladder00_01 R05_Go_Cabinet00_01", "", climb + ",turnR,R05_Go_Cabinet00", "R05_Btn_Cabinet 1",
+    [InlineData("R01_Ladder00_01", "Item_RedKey_00", climb + ",turnR,R05_Go_Cabinet00,select Item_RedKey_00,R05_Check_Cabinet",
+        "R05_Btn_Cabinet 1",
         "R05_Btn_Cabinet 0*3,R05_Btn_Cabinet 2*5,R05_Btn_Cabinet 3*2", "R05_Cabinet00_02", "floor05Zoom02[0]")]
     [InlineData("R01_Ladder00_01 Set_MarblePanel", "", climb + ",turnR,R05_Go_Binder", "Btn_BinderAlpha 1",
         "Btn_BinderAlpha 0*2,Btn_BinderAlpha 3*3", "R04_BlackBoard00_01", "floor05Zoom01[0]")]
@@ -313,19 +322,16 @@ public class GameTests
         play("turnR,R01_Go_Ladder00,select Item_Ladder_00,R01_Check_Ladder00_01");
         Assert.Equal("sprite_Room01_02", Host.find("FloorPanel01").GetComponent<Image>().sprite.name);
         play("R01PushLadder");
-        Assert.True(seen("FloorPanel04") && seen("turnRBtn"));
-        Assert.False(seen("FloorPanel01"));
+        Assert.Equal("FloorPanel04", floor);
+        Assert.True(seen("turnRBtn"));
         play("turnR");
-        Assert.True(seen("FloorPanel05"));
-        Assert.False(seen("FloorPanel04"));
+        Assert.Equal("FloorPanel05", floor);
         play("turnL");
-        Assert.True(seen("FloorPanel04"));
-        Assert.False(seen("FloorPanel05"));
+        Assert.Equal("FloorPanel04", floor);
         play("R04PushLadder");
-        Assert.True(seen("FloorPanel01"));
-        Assert.False(seen("FloorPanel04"));
+        Assert.Equal("FloorPanel01", floor);
         play("turnR");
-        Assert.True(seen("FloorPanel02"));
+        Assert.Equal("FloorPanel02", floor);
     }
 
     // Each movie: the way to it and the tap that starts it; its frames come into view in order.
@@ -403,6 +409,6 @@ public class GameTests
         Assert.StartsWith("bad argument", Host.tap("pushZoom00Btn x"));
         Assert.StartsWith("bad argument", Host.tap("pushZoom00Btn 12"));
         play("turnR");
-        Assert.True(seen("FloorPanel01"));
+        Assert.Equal("FloorPanel01", floor);
     }
 }
