@@ -169,12 +169,10 @@ namespace DG.Tweening
                     target.localPosition.y, target.localPosition.z));
         }
 
+        // No hierarchy: the world X is the local X.
         public static Tween DOMoveX(this Transform target, float endValue, float duration)
         {
-            float from = 0;
-            return DOTween.add(target, duration, () => from = target.position.x,
-                part => target.position = new Vector3(DOTween.lerp(from, endValue, part),
-                    target.position.y, target.position.z));
+            return target.DOLocalMoveX(endValue, duration);
         }
 
         public static Tween DOScale(this Transform target, Vector3 endValue, float duration)

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine, UnityEngine.UI, UnityEngine.SceneManagement), which
 // is not on these machines: the members that the game calls, on simulated time that the host moves
-// on frame by frame. No hierarchy, drawing or audio output.
+// on frame by frame. No hierarchy (a world position is the local one), drawing or audio output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,9 +85,6 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
         private Vector3 angles;
-
-        // No hierarchy: the world position is the local one.
-        public Vector3 position { get { return localPosition; } set { localPosition = value; } }
 
         // Read back in 0-360, as Unity does.
         public Vector3 eulerAngles

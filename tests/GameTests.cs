@@ -12,10 +12,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test plays the game through the example's loader, frames and taps, on a PlayerPrefs file of its own.
-public class GameTests
+public class GameTests : IDisposable
 {
     private const string climb = "turnR,R01_Go_Ladder00,R01PushLadder";
     private string prefs = Path.GetTempFileName();
+
+    public void Dispose()
+    {
+        File.Delete(prefs);
+    }
 
     // A game resumed from saved progress: flags (1 unless "=n" follows) and the items held.
     private void resume(string flags, string held = "")
