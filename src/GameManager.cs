@@ -493,6 +493,7 @@ public class GameManager : MonoBehaviour {
         if (getBoolCheck("Set_Item_Software_00"))
         {
             Set_Software_00.SetActive(true);
+            Btn_R01_Check_Software.SetActive(false);
             if (!getBoolCheck("R02_TVBottom00_01"))
             {
                 GameText2.GetComponent<CanvasGroup>().DOFade(1.0f, 0.6f).

@@ -111,7 +111,7 @@ public class GameTests : IDisposable
         resume("Set_Item_Lever_00 Set_DuckImage Set_Item_Software_00 R01_Ladder00_01 Set_Battery_00 SetRed=1 SetBlue=3 SetYellow=5");
         Assert.All(new[] { "Set_Lever_00", "Btn_Left_Lever", "Btn_Right_Lever", "Image_Duck00", "Set_Software_00" },
             name => Assert.True(seen(name)));
-        Assert.False(seen("Btn_CheckDuck"));
+        Assert.False(seen("Btn_CheckDuck") || seen("Btn_R01_Check_Software"));
         Assert.Equal("sprite_Room01_02", Host.find("FloorPanel01").GetComponent<Image>().sprite.name);
         Assert.Equal(new[] { "Sp_Mable[0]", "Sp_Mable[1]", "Sp_Mable[2]" }, new[] { 0, 2, 4 }.Select(i =>
             Host.find("Image_Mable[" + i + "]").GetComponent<Image>().sprite.name));
