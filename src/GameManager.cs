@@ -917,7 +917,7 @@ public class GameManager : MonoBehaviour {
         if (isMove){// 動作中かどうか
 
             isMove = false;
-            SoundManager.Instance.PlaymoveAudio();
+            SoundManager.Instance.PlayMoveAudio();
             if (isNextStage){
                 if (isFloor04){
                     nowRoomObj = FloorPanel04;
@@ -995,7 +995,7 @@ public class GameManager : MonoBehaviour {
             isMove = false;
 
             //SE
-            SoundManager.Instance.PlaymoveAudio();
+            SoundManager.Instance.PlayMoveAudio();
 
             if(isNextStage){
 
@@ -1085,7 +1085,7 @@ public class GameManager : MonoBehaviour {
     {
 
         if (isMove){
-            SoundManager.Instance.PlaymoveAudio();
+            SoundManager.Instance.PlayMoveAudio();
             zoomDBtn.GetComponent<RectTransform>().DOScale(
                 new Vector3(0.18f, 0.18f, 0), 0.1f)
                 .OnComplete(() => {
@@ -1738,7 +1738,7 @@ public class GameManager : MonoBehaviour {
         if(!getBoolCheck("Set_Item_Lever_00")){
             if (itemManager.getSelectItemName() == "Item_Lever_00")
             {
-                SoundManager.Instance.PlayOpenPetriDishAudioAudio();
+                SoundManager.Instance.PlayOpenPetriDishAudio();
                 setBoolCheck("Set_Item_Lever_00", true);
                 delItem("Item_Lever_00");
                 Set_Lever_00.SetActive(true);

@@ -55,7 +55,7 @@ public class SoundManager : MonoBehaviour {
         audioSource.PlayOneShot(decisionAudio);
     }
 
-    public void PlaymoveAudio()
+    public void PlayMoveAudio()
     {
         audioSource.PlayOneShot(moveAudio);
     }
@@ -80,7 +80,7 @@ public class SoundManager : MonoBehaviour {
         audioSource.PlayOneShot(barAudio);
     }
 
-    public void PlayOpenPetriDishAudioAudio()
+    public void PlayOpenPetriDishAudio()
     {
         audioSource.PlayOneShot(openPetriDishAudio);
     }
