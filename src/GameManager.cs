@@ -141,9 +141,9 @@ public class GameManager : MonoBehaviour {
     //ズームの判定に使用
     private bool isZoomUp;
     //ボタンコントロールに使用
-    private GameManager.zoomState nowZoomState;
+    private zoomState nowZoomState;
     //一つ戻るときに使用
-    private GameManager.zoomState BackZoomState;
+    private zoomState BackZoomState;
 
     private bool menuAdfuri1;
     private bool menuAdfuri2;
@@ -664,9 +664,9 @@ public class GameManager : MonoBehaviour {
         }
         // これは今回の広告設置が初めてなら実行し、
         // そうでないなら前回の流れで、表示する処理を実行させる。
-        if (GameManager.getFirstAdfuri()){
+        if (getFirstAdfuri()){
             // 初めてなんだな
-            GameManager.isFirstAdfuri = false;
+            isFirstAdfuri = false;
             // このタイミングで設定できるような変数を設定して
             ad1 = intAdCt;
             // 今回の広告を選別
@@ -680,7 +680,7 @@ public class GameManager : MonoBehaviour {
 
             // Screen.heightが解像度変動により、数値がばらつくため、高さに対して比率で座標移動させる。
             // 基準となる高さ1136で除算する。
-            float to = (float)Screen.height / 1136f;
+            float to = Screen.height / 1136f;
             // On iOS every value is halved after scaling, so the inputs there are half the Android
             // numbers. x is the top edge measured from the top of the screen; y is the left edge
             // from the left.
@@ -766,7 +766,7 @@ public class GameManager : MonoBehaviour {
 
             // Screen.heightが解像度変動により、数値がばらつくため、高さに対して比率で座標移動させる。
             // 基準となる高さ1136で除算する。
-            float to = (float)Screen.height / 1136f;
+            float to = Screen.height / 1136f;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
                 x = Screen.height / 2;
@@ -857,7 +857,7 @@ public class GameManager : MonoBehaviour {
 
             // Screen.heightが解像度変動により、数値がばらつくため、高さに対して比率で座標移動させる。
             // 基準となる高さ1136で除算する。
-            float to = (float)Screen.height / 1136f;
+            float to = Screen.height / 1136f;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
                 x = Screen.height / 2;
@@ -1495,14 +1495,12 @@ public class GameManager : MonoBehaviour {
     {
         setBoolCheck(strItemName, true);
 
-        ItemManager itemManager = ItemManager.GetComponent<ItemManager>();
         itemManager.setItemList(strItemName);
         SoundManager.Instance.PlayGetItemAudio();
 
     }
     //元から格納されていたアイテムボタンを削除する
     private void delItem(string strItemName){
-        ItemManager itemManager = ItemManager.GetComponent<ItemManager>();
         itemManager.delItemList(strItemName);
     }
 
@@ -2559,7 +2557,7 @@ public class GameManager : MonoBehaviour {
                 SoundManager.Instance.PlayKnobAudio();
 
                 //回る判定
-                GameObject tmpObj = Image_Duck[btnNum];
+                GameObject duckObj = Image_Duck[btnNum];
 
                 intDuckCt[btnNum] = intDuckCt[btnNum] + 1;
 
@@ -2570,11 +2568,9 @@ public class GameManager : MonoBehaviour {
 
                 
                 //90度回転
-                float nowTmpZ = tmpObj.transform.eulerAngles.z;
                 // Rotates by the current world Z angle, so the pictures and the counts only agree
                 // if every duck starts at a multiple of 90°.
-                Vector3 newTmpZ = new Vector3(0, 0, nowTmpZ - 90);
-                tmpObj.transform.eulerAngles = newTmpZ;
+                duckObj.transform.eulerAngles = new Vector3(0, 0, duckObj.transform.eulerAngles.z - 90);
 
 
                 if (checkArrayNum(intDuckCt, intDuckAnsCt))
@@ -2782,7 +2778,7 @@ public class GameManager : MonoBehaviour {
             {
                 SoundManager.Instance.PlayCoverOpenAudio();
                 setBoolCheck("R05_Cabinet00_02", true);
-                Invoke(("R05_Go_Cabinet00_02"), 1.2f);
+                Invoke("R05_Go_Cabinet00_02", 1.2f);
             }
         }
     }
