@@ -673,50 +673,49 @@ public class GameManager : MonoBehaviour {
             intAdCt += 1;
 
             // 画像サイズで設置し直すための情報を設置
-            float x = 0f; // 領域以内に座標の複製時の操作に使われる値
-            float y = 0f;
+            float top = 0f; // 領域以内に座標の複製時の操作に使われる値
+            float left = 0f;
             float w = 0f; // サイズもここで
             float h = 0f;
 
             // Screen.heightが解像度変動により、数値がばらつくため、高さに対して比率で座標移動させる。
             // 基準となる高さ1136で除算する。
-            float to = Screen.height / 1136f;
+            float ratio = Screen.height / 1136f;
             // On iOS every value is halved after scaling, so the inputs there are half the Android
-            // numbers. x is the top edge measured from the top of the screen; y is the left edge
-            // from the left.
+            // numbers.
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                x = Screen.height / 2;
-                x = tarObj.transform.localPosition.y * to - x;
-                x += tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
-                x /= 2;
-                x = -x;
-                y = Screen.width / 2;
-                y = tarObj.transform.localPosition.x * to + y;
-                y -= tarObj.GetComponent<RectTransform>().sizeDelta.x * to / 2;
-                y /= 2;
-                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
-                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * to / 2;
+                top = Screen.height / 2;
+                top = tarObj.transform.localPosition.y * ratio - top;
+                top += tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
+                top /= 2;
+                top = -top;
+                left = Screen.width / 2;
+                left = tarObj.transform.localPosition.x * ratio + left;
+                left -= tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
+                left /= 2;
+                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
+                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
             }
             else if(Application.platform == RuntimePlatform.Android){
-                x = Screen.height / 2;
+                top = Screen.height / 2;
                 if (tarObj.transform.localPosition.y >= 0)
                 {
-                    x -= tarObj.transform.localPosition.y * to;
-                    x -= tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
+                    top -= tarObj.transform.localPosition.y * ratio;
+                    top -= tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
                 }
                 else
                 {
-                    x = tarObj.transform.localPosition.y * to - x;
-                    x = -x;
-                    x -= tarObj.GetComponent<RectTransform>().sizeDelta.y * to/ 2;
+                    top = tarObj.transform.localPosition.y * ratio - top;
+                    top = -top;
+                    top -= tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio/ 2;
                 }
-                y = Screen.width / 2;
-                y = tarObj.transform.localPosition.x * to + y;
-                y -= tarObj.GetComponent<RectTransform>().sizeDelta.x * to / 2;
+                left = Screen.width / 2;
+                left = tarObj.transform.localPosition.x * ratio + left;
+                left -= tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
 
-                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * to;
-                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * to;
+                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio;
+                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio;
 
             }
 
@@ -725,7 +724,7 @@ public class GameManager : MonoBehaviour {
             {
                 isNowAdfuri = true;
                 // これで作成、表示出来るようになるはず・・
-                AdfurikunUtility.instance.addTest(y, x, w, h);
+                AdfurikunUtility.instance.addTest(left, top, w, h);
             }
         }else if (!Application.isEditor){
             if(!isNowAdfuri){
@@ -759,48 +758,48 @@ public class GameManager : MonoBehaviour {
             intAdCt += 1;
 
             // 画像サイズで設置し直すための情報を設置
-            float x = 0f; // 領域以内に座標の複製時の操作に使われる値
-            float y = 0f;
+            float top = 0f; // 領域以内に座標の複製時の操作に使われる値
+            float left = 0f;
             float w = 0f; // サイズもここで
             float h = 0f;
 
             // Screen.heightが解像度変動により、数値がばらつくため、高さに対して比率で座標移動させる。
             // 基準となる高さ1136で除算する。
-            float to = Screen.height / 1136f;
+            float ratio = Screen.height / 1136f;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                x = Screen.height / 2;
-                x = panelObj2.transform.localPosition.y * to - x;
-                x += panelObj2.GetComponent<RectTransform>().sizeDelta.y * to / 2;
-                x /= 2;
-                x = -x;
-                y = Screen.width / 2;
-                y = panelObj2.transform.localPosition.x * to + y;
-                y -= panelObj2.GetComponent<RectTransform>().sizeDelta.x * to / 2;
-                y /= 2;
-                h = panelObj2.GetComponent<RectTransform>().sizeDelta.y * to / 2;
-                w = panelObj2.GetComponent<RectTransform>().sizeDelta.x * to / 2;
+                top = Screen.height / 2;
+                top = panelObj2.transform.localPosition.y * ratio - top;
+                top += panelObj2.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
+                top /= 2;
+                top = -top;
+                left = Screen.width / 2;
+                left = panelObj2.transform.localPosition.x * ratio + left;
+                left -= panelObj2.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
+                left /= 2;
+                h = panelObj2.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
+                w = panelObj2.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
             }
             else if (Application.platform == RuntimePlatform.Android)
             {
-                x = Screen.height / 2;
+                top = Screen.height / 2;
                 if (panelObj2.transform.localPosition.y >= 0)
                 {
-                    x -= panelObj2.transform.localPosition.y * to;
-                    x -= panelObj2.GetComponent<RectTransform>().sizeDelta.y * to / 2;
+                    top -= panelObj2.transform.localPosition.y * ratio;
+                    top -= panelObj2.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
                 }
                 else
                 {
-                    x = panelObj2.transform.localPosition.y * to - x;
-                    x = -x;
-                    x -= panelObj2.GetComponent<RectTransform>().sizeDelta.y * to / 2;
+                    top = panelObj2.transform.localPosition.y * ratio - top;
+                    top = -top;
+                    top -= panelObj2.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
                 }
-                y = Screen.width / 2;
-                y = panelObj2.transform.localPosition.x * to + y;
-                y -= panelObj2.GetComponent<RectTransform>().sizeDelta.x * to / 2;
+                left = Screen.width / 2;
+                left = panelObj2.transform.localPosition.x * ratio + left;
+                left -= panelObj2.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
 
-                h = panelObj2.GetComponent<RectTransform>().sizeDelta.y * to;
-                w = panelObj2.GetComponent<RectTransform>().sizeDelta.x * to;
+                h = panelObj2.GetComponent<RectTransform>().sizeDelta.y * ratio;
+                w = panelObj2.GetComponent<RectTransform>().sizeDelta.x * ratio;
             }
 
             // 正式な場合はisNowAdfuri2で操作する。
@@ -808,7 +807,7 @@ public class GameManager : MonoBehaviour {
             {
                 isNowAdfuri2 = true;
                 // これで作成、表示出来るようになるはず・・
-                AdfurikunUtility.instance.addTest(y, x, w, h);
+                AdfurikunUtility.instance.addTest(left, top, w, h);
             }
         } else if (!Application.isEditor){
             if(!isNowAdfuri2){
@@ -850,48 +849,48 @@ public class GameManager : MonoBehaviour {
             intAdCt += 1;
 
             // 画像サイズで設置し直すための情報を設置
-            float x = 0f; // 領域以内に座標の複製時の操作に使われる値
-            float y = 0f;
+            float top = 0f; // 領域以内に座標の複製時の操作に使われる値
+            float left = 0f;
             float w = 0f; // サイズもここで
             float h = 0f;
 
             // Screen.heightが解像度変動により、数値がばらつくため、高さに対して比率で座標移動させる。
             // 基準となる高さ1136で除算する。
-            float to = Screen.height / 1136f;
+            float ratio = Screen.height / 1136f;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                x = Screen.height / 2;
-                x = tarObj.transform.localPosition.y * to - x;
-                x += tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
-                x /= 2;
-                x = -x;
-                y = Screen.width / 2;
-                y = tarObj.transform.localPosition.x * to + y;
-                y -= tarObj.GetComponent<RectTransform>().sizeDelta.x * to / 2;
-                y /= 2;
-                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
-                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * to / 2;
+                top = Screen.height / 2;
+                top = tarObj.transform.localPosition.y * ratio - top;
+                top += tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
+                top /= 2;
+                top = -top;
+                left = Screen.width / 2;
+                left = tarObj.transform.localPosition.x * ratio + left;
+                left -= tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
+                left /= 2;
+                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
+                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
             }
             else if (Application.platform == RuntimePlatform.Android)
             {
-                x = Screen.height / 2;
+                top = Screen.height / 2;
                 if (tarObj.transform.localPosition.y >= 0)
                 {
-                    x -= tarObj.transform.localPosition.y * to;
-                    x -= tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
+                    top -= tarObj.transform.localPosition.y * ratio;
+                    top -= tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
                 }
                 else
                 {
-                    x = tarObj.transform.localPosition.y * to - x;
-                    x = -x;
-                    x -= tarObj.GetComponent<RectTransform>().sizeDelta.y * to / 2;
+                    top = tarObj.transform.localPosition.y * ratio - top;
+                    top = -top;
+                    top -= tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio / 2;
                 }
-                y = Screen.width / 2;
-                y = tarObj.transform.localPosition.x * to + y;
-                y -= tarObj.GetComponent<RectTransform>().sizeDelta.x * to / 2;
+                left = Screen.width / 2;
+                left = tarObj.transform.localPosition.x * ratio + left;
+                left -= tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio / 2;
 
-                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * to;
-                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * to;
+                h = tarObj.GetComponent<RectTransform>().sizeDelta.y * ratio;
+                w = tarObj.GetComponent<RectTransform>().sizeDelta.x * ratio;
             }
 
             // 正式な場合はisNowAdfuri3で操作する。
@@ -899,7 +898,7 @@ public class GameManager : MonoBehaviour {
             {
                 isNowAdfuri3 = true;
                 // これで作成、表示出来るようになるはず・・
-                AdfurikunUtility.instance.addTest(y, x, w, h);
+                AdfurikunUtility.instance.addTest(left, top, w, h);
             }
         }else if (!Application.isEditor){
             if(!isNowAdfuri3){
