@@ -3186,8 +3186,8 @@ public class GameManager : MonoBehaviour {
                 }
 
 
-                // Checked even when nothing was placed. intBlackAnsCt wants red in slot 1, blue in
-                // 0 and yellow in 2; slots 3-5 stay empty.
+                // Checked even when nothing was placed. intBlackAnsCt wants red in slot 0, blue in
+                // 2 and yellow in 4; slots 1, 3 and 5 stay empty.
                 if (checkArrayNum(intBlackCt, intBlackAnsCt))
                 {
                     SoundManager.Instance.PlayCoverOpenAudio();
